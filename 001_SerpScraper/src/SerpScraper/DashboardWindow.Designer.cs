@@ -1,0 +1,10 @@
+namespace SerpScraper
+{
+	partial class DashboardWindow
+	{
+		
+		void ReleaseDesignerOutlets ()
+		{
+		}
+	}
+}

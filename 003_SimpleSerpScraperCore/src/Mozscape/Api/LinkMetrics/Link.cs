@@ -1,0 +1,9 @@
+using System;
+
+namespace SimpleSerpScraper.Core.Mozscape.Api.LinkMetrics
+{
+	[Serializable]
+	internal class Link
+	{
+	}
+}
