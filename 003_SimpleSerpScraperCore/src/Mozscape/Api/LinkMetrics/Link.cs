@@ -3,7 +3,7 @@ using System;
 namespace SimpleSerpScraper.Core.Mozscape.Api.LinkMetrics
 {
 	[Serializable]
-	internal class Link
+	internal class Link : ILinkMetric
 	{
 	}
 }

@@ -1,0 +1,6 @@
+namespace SimpleSerpScraper.Core.Mozscape.Api.LinkMetrics
+{
+	internal interface ILinkMetric
+	{
+	}
+}

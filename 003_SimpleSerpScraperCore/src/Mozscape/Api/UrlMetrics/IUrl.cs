@@ -1,0 +1,6 @@
+namespace SimpleSerpScraper.Core.Mozscape.Api.UrlMetrics
+{
+	internal interface IUrl
+	{
+	}
+}
