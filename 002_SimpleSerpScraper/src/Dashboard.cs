@@ -265,9 +265,7 @@ namespace SimpleSerpScraper
                     Activate();
                     Focus();
                     BringToFront();
-                    // Minutes is only the minutes part of the time, so 75 minutes shows as 15
-                    // minutes.
-                    MessageBox.Show("All Done...and it only took " + _stopwatch.Elapsed.Minutes + " minutes " + _stopwatch.Elapsed.Seconds + " seconds!");
+                    MessageBox.Show("All Done...and it only took " + (int)_stopwatch.Elapsed.TotalMinutes + " minutes " + _stopwatch.Elapsed.Seconds + " seconds!");
                 });
 
             BottomStatusStrip.UIThread(() =>
@@ -383,7 +381,7 @@ namespace SimpleSerpScraper
             settings.ScrapeSite = Properties.Settings.Default.ScrapeSite;
             settings.ScrapeThreads = Properties.Settings.Default.ScrapeThreads;
             settings.FilterResults = false;
-            settings.Index = IndexType.None;
+            settings.Index = IndexType.Web;
 
             // Any text gives at least one line, blank lines included. An empty box leaves Proxies
             // unset.
