@@ -81,8 +81,7 @@ namespace SerpScraper
 		    // Blank input does nothing and the save panel is never shown.
 		    if (queries == null || queries.Length == 0) return;
 
-		    // H is not zero-padded, so the name's length varies with the hour.
-		    var defaultFileName = "scrape-results-" + System.DateTime.Now.ToString("yyMMddHmmss") + ".csv";
+		    var defaultFileName = "scrape-results-" + System.DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
 
 		    using (var savepanel = NSSavePanel.SavePanel)
 		    {
@@ -114,7 +113,7 @@ namespace SerpScraper
 		    settings.Tld = CountryCombo.SelectedValue.ToString();
 		    settings.NumberOfPages = (int) PagesCombo.SelectedValue.ToObject(typeof (int));
 		    settings.NumberOfResults = (int) ResultsCombo.SelectedValue.ToObject(typeof (int));
-		    settings.Index = IndexType.Desktop;
+		    settings.Index = IndexType.Web;
 
 		    _scraper = new GoogleScraper(settings);
 		    _scraper.QueryCompleted += () =>
