@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using System.Web;
 
 namespace GoogleSearch {
     public class GoogleSearchServer {
@@ -17,7 +18,7 @@ namespace GoogleSearch {
 
         readonly TcpListener _listener;
         readonly string _authorization;
-        readonly List<string[]> _pages;
+        readonly List<(string[] Fields, List<string> Words)> _pages;
 
         public GoogleSearchServer(int port, string user = null, string password = null) {
             _listener = new TcpListener(IPAddress.Loopback, port);
@@ -26,10 +27,11 @@ namespace GoogleSearch {
                 _authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
             }
 
-            // Each line: address, title, text, separated by tabs.
+            // Each line: address, title, text, separated by tabs; the words are read once here.
             _pages = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "pages.txt"))
                 .Where(line => line.Length > 0)
                 .Select(line => line.Split('\t'))
+                .Select(fields => (fields, Words(fields[1] + " " + fields[2])))
                 .ToList();
         }
 
@@ -124,19 +126,13 @@ namespace GoogleSearch {
         /// Pages holding every word of q, most occurrences first, ties in file order.
         /// </summary>
         string Search(string queryString) {
-            var parameters = queryString.TrimStart('?').Split('&')
-                .Select(pair => pair.Split(new[] { '=' }, 2))
-                .GroupBy(pair => pair[0])
-                .ToDictionary(group => group.Key, group => WebUtility.UrlDecode(group.First().Length > 1 ? group.First()[1] : String.Empty));
-
-            string q, start, num;
-            parameters.TryGetValue("q", out q);
-            var words = Words(q ?? String.Empty);
-            var first = parameters.TryGetValue("start", out start) ? Convert.ToInt32(start) : 0;
-            var count = parameters.TryGetValue("num", out num) ? Convert.ToInt32(num) : 10;
+            var parameters = HttpUtility.ParseQueryString(queryString);
+            var q = parameters["q"] ?? String.Empty;
+            var words = Words(q);
+            var first = Convert.ToInt32(parameters["start"] ?? "0");
+            var count = Convert.ToInt32(parameters["num"] ?? "10");
 
             var results = _pages
-                .Select(page => new { Page = page, Words = Words(page[1] + " " + page[2]) })
                 .Where(page => words.Count > 0 && words.All(page.Words.Contains))
                 .OrderByDescending(page => page.Words.Count(words.Contains))
                 .Skip(first)
@@ -146,7 +142,7 @@ namespace GoogleSearch {
 
             foreach (var result in results) {
                 html.AppendFormat("<div class=\"g\"><h3 class=\"r\"><a href=\"/url?q={0}&amp;sa=U\">{1}</a></h3><div class=\"s\">{2}</div></div>",
-                    Uri.EscapeDataString(result.Page[0]), WebUtility.HtmlEncode(result.Page[1]), WebUtility.HtmlEncode(result.Page[2]));
+                    Uri.EscapeDataString(result.Fields[0]), WebUtility.HtmlEncode(result.Fields[1]), WebUtility.HtmlEncode(result.Fields[2]));
             }
 
             return html.Append("</div></body></html>").ToString();
