@@ -159,12 +159,16 @@ namespace SerpScraper
 	    {
 		    bool retval = false;
 
-		    if (commandSelector.Name == "noop:")
+		    // noop: comes for every chord without a binding, so only one on the v key pastes.
+		    if (commandSelector.Name == "noop:" && NSApplication.SharedApplication.CurrentEvent.CharactersIgnoringModifiers == "v")
 		    {
-			    // command+v or ctrl+v
+			    // command+v or ctrl+v; a clipboard without text, such as an image, inserts nothing.
 			    var pasteboardText = NSPasteboard.GeneralPasteboard.GetStringForType("NSStringPboardType");
-				var attributedString = new NSAttributedString(pasteboardText);
-				textView.InsertText(attributedString);
+				if (pasteboardText != null)
+				{
+					var attributedString = new NSAttributedString(pasteboardText);
+					textView.InsertText(attributedString);
+				}
 		    }
 		    else if (commandSelector.Name == "insertNewline:")
 		    {
@@ -186,7 +190,8 @@ namespace SerpScraper
 
 		private void UpdateScrapeButton(string value)
 		{
-			ScrapeButton.Enabled = !String.IsNullOrEmpty(value);
+			// Cancel is enabled only while a scrape runs, and then Scrape stays off until Done.
+			ScrapeButton.Enabled = !String.IsNullOrEmpty(value) && !CancelButton.Enabled;
 		}
 
 	    private void InitButtons()
