@@ -266,6 +266,7 @@ namespace SimpleSerpScraper
                     Focus();
                     BringToFront();
                     MessageBox.Show("All Done...and it only took " + (int)_stopwatch.Elapsed.TotalMinutes + " minutes " + _stopwatch.Elapsed.Seconds + " seconds!");
+                    TopMost = false;
                 });
 
             BottomStatusStrip.UIThread(() =>
@@ -335,8 +336,10 @@ namespace SimpleSerpScraper
             saveFile.FileName = "scrape-results-" + DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
 
             DialogResult result = saveFile.ShowDialog();
+            string fileName = saveFile.FileName;
+            saveFile.Dispose();
 
-            if ((result != DialogResult.OK) || string.IsNullOrEmpty(saveFile.FileName))
+            if ((result != DialogResult.OK) || string.IsNullOrEmpty(fileName))
             {
                 return;
             }
@@ -344,7 +347,7 @@ namespace SimpleSerpScraper
             _stopwatch = Stopwatch.StartNew();
             ScrapeButton.Enabled = false;
             CancelButton.Enabled = true;
-            _filePath = saveFile.FileName;
+            _filePath = fileName;
             ProgressBar.Value = 0;
 
             string[] lines = QueriesTextBox.Lines;
@@ -430,11 +433,11 @@ namespace SimpleSerpScraper
 
         /// <summary>
         /// Clearing the text does not disable ScrapeButton; ScrapeButton_Click checks for empty
-        /// text again.
+        /// text again. While a scrape runs (its stopwatch runs until Done) ScrapeButton stays off.
         /// </summary>
         private void QueriesTextBox_TextChanged_1(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(QueriesTextBox.Text))
+            if (string.IsNullOrEmpty(QueriesTextBox.Text) || (_stopwatch != null && _stopwatch.IsRunning))
             {
                 return;
             }
