@@ -80,6 +80,7 @@ namespace SimpleSerpScraper.Core {
             } catch (WebException exception) {
                 if (exception.Response != null) {
                     pageResponse.HttpStatusCode = ((HttpWebResponse) exception.Response).StatusCode;
+                    exception.Response.Close();
                 } else {
                     if (exception.Status == WebExceptionStatus.NameResolutionFailure) {
                         // DNS failures are reported as BadGateway and timeouts as RequestTimeout.

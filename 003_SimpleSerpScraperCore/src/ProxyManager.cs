@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -57,9 +58,13 @@ namespace SimpleSerpScraper.Core {
             var proxyQueue = new ConcurrentQueue<Proxy>();
 
             var proxies = Fetch();
-            // One bad line, blank or without a port, throws from the Proxy constructor and aborts
-            // building the whole queue.
+            // Blank lines are skipped; a line without a port throws from the Proxy constructor and
+            // aborts building the whole queue.
             foreach (var proxy in proxies) {
+                if (String.IsNullOrWhiteSpace(proxy)) {
+                    continue;
+                }
+
                 proxyQueue.Enqueue(new Proxy(proxy));
             }
 

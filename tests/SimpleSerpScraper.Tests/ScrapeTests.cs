@@ -45,7 +45,10 @@ namespace SimpleSerpScraper.Tests {
 
         [Fact]
         public void ScrapesQueriesThroughProxyIntoRankedCsv() {
-            Scraper(Settings("127.0.0.1:" + _server.Port, "coffee", "", "coffee, brewing")).Prospect();
+            var settings = Settings("127.0.0.1:" + _server.Port, "coffee", "", "coffee, brewing");
+            // A Return after the last proxy leaves a blank line in the list.
+            settings.Proxies.Add(String.Empty);
+            Scraper(settings).Prospect();
 
             Assert.Equal(3, _completed);
             var coffee = _serps.Where(serp => serp.Query == "coffee").ToList();

@@ -95,6 +95,12 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 			}
 
 			MozscapeResponse response = GetJson(url);
+			// An error reply, such as unauthorized or rate limited, is no metric.
+			if (!response.Success)
+			{
+				throw new WebException(response.Json);
+			}
+
 			return DeserializeUrlMetrics<UrlMetric>(response.Json);
 		}
 
@@ -138,7 +144,7 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 					                                          RootDomainDomainJuice = ConvertDouble("pjp", "pjr", u),
 					                                          SubdomainDomainJuice = ConvertDouble("fjp", "fjr", u),
 					                                          RootDomainExternalDomainJuice = ConvertDouble("pejp", "pejr", u),
-					                                          SubdomainExternalDomainLinkingJuice = ConvertDouble("uemrp", "uemrr", u),
+					                                          SubdomainExternalDomainLinkingJuice = ConvertDouble("fejp", "fejr", u),
 					                                          ExternalMozRank = ConvertDouble("uemrp", "uemrr", u),
 					                                          MozRank = ConvertDouble("umrp", "umrr", u),
 					                                          MozTrust = ConvertDouble("utrp", "utrr", u),
@@ -468,6 +474,11 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 				bitFlags += 1048576L;
 			}
 
+			if (_columns.SubdomainExternalDomainLinkingJuice || _columns.All)
+			{
+				bitFlags += 2097152L;
+			}
+
 			if (_columns.RootDomainExternalDomainJuice || _columns.All)
 			{
 				bitFlags += 4194304L;
@@ -571,9 +582,11 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 		{
 			byte[] key = Encoding.ASCII.GetBytes(_secretKey);
 			byte[] stringToSign = Encoding.ASCII.GetBytes(_accessId + "\n" + expires);
-			var hmacsha1 = new HMACSHA1(key);
-			byte[] signature = hmacsha1.ComputeHash(stringToSign);
-			return Convert.ToBase64String(signature);
+			using (var hmacsha1 = new HMACSHA1(key))
+			{
+				byte[] signature = hmacsha1.ComputeHash(stringToSign);
+				return Convert.ToBase64String(signature);
+			}
 		}
 
 		private string CreateApiCall()
