@@ -20,7 +20,7 @@ namespace SimpleSerpScraper.Core {
     /// to. Append new domains at the end.
     /// </summary>
     public static IList<string> Countries() {
-      var fullFilledResponse = new List<string> {
+      return new List<string> {
                     "google.com",
                     "google.co.uk",
                     "google.ca",
@@ -182,7 +182,6 @@ namespace SimpleSerpScraper.Core {
                     "google.co.vi",
                     "google.co.zm"
                 };
-      return fullFilledResponse;
     }
 
     /// <summary>

@@ -30,16 +30,14 @@ namespace SimpleSerpScraper.Core {
         /// Returns every line as-is, including blank ones.
         /// </summary>
         internal List<string> Fetch() {
-            var proxies = new List<string>(File.ReadAllLines(ProxiesFilePath));
-            return proxies;
+            return new List<string>(File.ReadAllLines(ProxiesFilePath));
         }
 
         /// <summary>
         /// Reads the whole file on each call. Blank lines are counted too.
         /// </summary>
         internal int Count() {
-            var proxies = Fetch();
-            return proxies.Count;
+            return Fetch().Count;
         }
 
         private static void CreateFileIfRequired() {

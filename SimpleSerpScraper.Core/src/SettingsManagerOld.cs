@@ -19,10 +19,7 @@ namespace SimpleSerpScraper.Core {
     }
 
     private static void CheckFileExists() {
-      var filePath = FilePath();
-      var exists = File.Exists(filePath);
-
-      if (exists) {
+      if (File.Exists(FilePath())) {
         return;
       }
 

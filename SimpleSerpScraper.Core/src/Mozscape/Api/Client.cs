@@ -120,7 +120,7 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 			// Throws if the reply is not a JSON array, for example when an error body was
 			// returned.
 			JArray array = JArray.Parse(response.Json);
-			IList<UrlMetric> list = array.Select(u => new UrlMetric
+			return array.Select(u => new UrlMetric
 				                                          {
 					                                          Title = (string) u["ut"],
 					                                          Url = (string) u["uu"],
@@ -153,8 +153,6 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 					                                          RootDomainMozRank = ConvertDouble("pmrp", "pmrr", u),
 					                                          RootDomainMozTrust = ConvertDouble("ptrp", "ptrr", u),
 				                                          }).ToList();
-
-			return list;
 		}
 
 		/// <summary>
@@ -369,7 +367,7 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 		/// Title (1) plus Url (4) gives Cols=5. Adding works only because each flag is added at
 		/// most once.
 		/// </summary>
-		private long BuildUlrMetricColumnBitFlags()
+		private long BuildUrlMetricColumnBitFlags()
 		{
 			// Stays zero when nothing is selected, and then no Cols parameter is sent.
 			long bitFlags = 0;
@@ -539,10 +537,10 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 		/// </summary>
 		private string CreateApiUrl(string url = null)
 		{
-			string expirey = CreateExpireyTimeStamp(Timeout);
-			string signature = CreateEncryptedSignature(expirey);
+			string expiry = CreateExpiryTimeStamp(Timeout);
+			string signature = CreateEncryptedSignature(expiry);
 			string urlEncodedSignature = PlatformHelper.UrlEncode(signature);
-			string parameters = string.Format(RequiredParametersFormat, _accessId, expirey, urlEncodedSignature);
+			string parameters = string.Format(RequiredParametersFormat, _accessId, expiry, urlEncodedSignature);
 			string apiCallType = CreateApiCall();
 			string encodedUrl = string.Empty;
 			if (!string.IsNullOrEmpty(url))
@@ -552,18 +550,17 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 
 			// add columns bit flag only if it's not empty
 			string columns = string.Empty;
-			long bitFlags = BuildUlrMetricColumnBitFlags();
+			long bitFlags = BuildUrlMetricColumnBitFlags();
 			if (bitFlags > 0)
 			{
 				columns = string.Format("&Cols={0}", bitFlags);
 			}
 
 
-			string apiUrl = string.Format(ApiUrl, apiCallType, encodedUrl, parameters, columns);
-			return apiUrl;
+			return string.Format(ApiUrl, apiCallType, encodedUrl, parameters, columns);
 		}
 
-		private string CreateExpireyTimeStamp(int minutesToExpire)
+		private string CreateExpiryTimeStamp(int minutesToExpire)
 		{
 			// Seconds since the Unix epoch in UTC, as the Expires parameter expects.
 			TimeSpan fromUnixTime = DateTime.UtcNow - new DateTime(1970, 1, 1);

@@ -1,5 +1,4 @@
 using SimpleSerpScraper.Core.Mozscape.Api.Util;
-using SimpleSerpScraper.Core.Mozscape.Api.Util.JsonFieldConverter;
 using Newtonsoft.Json;
 
 namespace SimpleSerpScraper.Core.Mozscape.Api.UrlMetrics

@@ -2,7 +2,7 @@ using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace SimpleSerpScraper.Core.Mozscape.Api.Util.JsonFieldConverter
+namespace SimpleSerpScraper.Core.Mozscape.Api.Util
 {
 	/// <summary>
 	/// Reads a metric field into the property's type; a null or empty field gives the type's
