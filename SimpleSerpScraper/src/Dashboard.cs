@@ -16,7 +16,7 @@ namespace SimpleSerpScraper
 
         public Dashboard()
         {
-            int pageCombo = Properties.Settings.Default.Pages;
+            int savedPagesIndex = Properties.Settings.Default.Pages;
 
             InitializeComponent();
 
@@ -211,7 +211,7 @@ namespace SimpleSerpScraper
             // ResultsComboBox is restored.
             UpdatePagesCombo();
             DelayComboBox.SelectedItem = Properties.Settings.Default.Delay;
-            PagesComboBox.SelectedIndex = pageCombo;
+            PagesComboBox.SelectedIndex = savedPagesIndex;
         }
 
         /// <summary>
@@ -220,14 +220,14 @@ namespace SimpleSerpScraper
         /// </summary>
         private void UpdatePagesCombo()
         {
-            int pages = Convert.ToInt32(ResultsComboBox.SelectedItem);
+            int results = Convert.ToInt32(ResultsComboBox.SelectedItem);
             // For example, 10 results gives 100 pages, 20 gives 50, 50 gives 20 and 100 gives 10.
-            int i = 1000 / pages;
+            int maximum = 1000 / results;
             PagesComboBox.Items.Clear();
 
-            for (int a = 1; a <= i; a++)
+            for (int page = 1; page <= maximum; page++)
             {
-                PagesComboBox.Items.Add(a);
+                PagesComboBox.Items.Add(page);
             }
 
             // This fires PagesComboBox_SelectedIndexChanged, which saves Pages as 0.
@@ -241,10 +241,9 @@ namespace SimpleSerpScraper
         {
             BottomStatusStrip.UIThread(() =>
                 {
-                    string statusText = StatusLabel.Text;
                     // Once a cancel is requested, later scraper messages must not replace
                     // "Cancelling".
-                    if (statusText == "Cancelling")
+                    if (StatusLabel.Text == "Cancelling")
                         return;
                     StatusLabel.Text = message;
                 });
@@ -350,10 +349,9 @@ namespace SimpleSerpScraper
             _filePath = fileName;
             ProgressBar.Value = 0;
 
-            string[] lines = QueriesTextBox.Lines;
             // The maximum counts every line, blank ones included, which is the same list passed as
             // Queries. Each QueryCompleted event advances the bar by one step.
-            ProgressBar.Maximum = lines.Length;
+            ProgressBar.Maximum = QueriesTextBox.Lines.Length;
             ProgressBar.Step = 1;
             StatusLabel.Text = "Scraping";
 
@@ -390,7 +388,7 @@ namespace SimpleSerpScraper
             // unset.
             if (ProxiesTextBox.Lines.Length > 0)
             {
-                settings.Proxies = ProxiesTextBox.Lines.ToList<string>();
+                settings.Proxies = ProxiesTextBox.Lines.ToList();
             }
             
            // Handlers are attached before the task starts, so no event is raised before they are
@@ -448,7 +446,7 @@ namespace SimpleSerpScraper
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://altario.com");
+            Process.Start("http://altario.com");
         }
     }
 }
