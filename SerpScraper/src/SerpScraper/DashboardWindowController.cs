@@ -14,8 +14,8 @@ namespace SerpScraper
     public partial class DashboardWindowController : NSWindowController
     {
 		private string _path;
-		private NSProgressIndicator _processIndicator;
-		private NSToolbarItem _processIndicatorItem;
+		private NSProgressIndicator _progressIndicator;
+		private NSToolbarItem _progressIndicatorItem;
 		
 		private GoogleScraper _scraper;
 		
@@ -68,7 +68,7 @@ namespace SerpScraper
 	        FindAndHideProgress();
 			InitButtons();
 			InitComboBoxes();
-			InitTexFields();
+			InitTextFields();
 			AltaRioButton.Activated += (sender, e) =>
 			{
 				System.Diagnostics.Process.Start("http://altario.example/");
@@ -81,7 +81,7 @@ namespace SerpScraper
 		    // Blank input does nothing and the save panel is never shown.
 		    if (queries == null || queries.Length == 0) return;
 
-		    var defaultFileName = "scrape-results-" + System.DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
+		    var defaultFileName = "scrape-results-" + DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
 
 		    using (var savepanel = NSSavePanel.SavePanel)
 		    {
@@ -140,10 +140,10 @@ namespace SerpScraper
 
 		    // Prospect runs on a pool thread to keep the window responsive; progress and
 		    // completion come back through the events.
-		    var task = System.Threading.Tasks.Task.Factory.StartNew(_scraper.Prospect);
+		    System.Threading.Tasks.Task.Factory.StartNew(_scraper.Prospect);
 	    }
 
-	    private void InitTexFields()
+	    private void InitTextFields()
 	    {
 		    QueriesTextField.DoCommandBySelector = handleCommandSelectors;
 			ProxiesTextBox.DoCommandBySelector = handleCommandSelectors;
@@ -234,7 +234,7 @@ namespace SerpScraper
 		    if (ResultsCombo.SelectedValue == null) return;
 
 		    var results = Convert.ToInt32(ResultsCombo.SelectedValue.ToString());
-		    var pages = OptionLists.Pages(Convert.ToInt32(results));
+		    var pages = OptionLists.Pages(results);
 			
 			// Cleared first so a new result count replaces the page options instead of appending
 			// to them.
@@ -246,9 +246,7 @@ namespace SerpScraper
 
 	    private void FindAndHideProgress()
 	    {
-		    var allItems = MainToolbar.Items;
-
-		    foreach (var item in allItems)
+		    foreach (var item in MainToolbar.Items)
 		    {
 			    var view = item.View;
 			    if (view == null)
@@ -256,10 +254,9 @@ namespace SerpScraper
 
 			    if (!(view is NSProgressIndicator)) continue;
 
-			    var barItem = view as NSProgressIndicator;
-			    _processIndicator = barItem;
-			    _processIndicator.Hidden = true;
-			    _processIndicatorItem = item;
+			    _progressIndicator = (NSProgressIndicator) view;
+			    _progressIndicator.Hidden = true;
+			    _progressIndicatorItem = item;
 		    }
 
 		    // Also clears the label, so the toolbar starts with no text.
@@ -271,20 +268,20 @@ namespace SerpScraper
 
 	    private void HideProgress()
 	    {
-		    _processIndicator.Hidden = true;
-		    _processIndicatorItem.Label = string.Empty;
+		    _progressIndicator.Hidden = true;
+		    _progressIndicatorItem.Label = string.Empty;
 	    }
 
 	    private void StartProgress()
 	    {
 		    MainToolbar.Visible = true;
-		    _processIndicator.MinValue = 0;
-		    _processIndicator.MaxValue = 100;
-		    _processIndicator.DoubleValue = 0;
-		    _processIndicator.Hidden = false;
-		    _processIndicator.UsesThreadedAnimation = true;
-		    _processIndicator.StartAnimation(this);
-		    _processIndicatorItem.Label = "Starting scraper";
+		    _progressIndicator.MinValue = 0;
+		    _progressIndicator.MaxValue = 100;
+		    _progressIndicator.DoubleValue = 0;
+		    _progressIndicator.Hidden = false;
+		    _progressIndicator.UsesThreadedAnimation = true;
+		    _progressIndicator.StartAnimation(this);
+		    _progressIndicatorItem.Label = "Starting scraper";
 	    }
 
 	    private void UpdateProgress(string message)
@@ -293,12 +290,12 @@ namespace SerpScraper
 		    {
 			    // Once a cancel notice is shown, later messages must not overwrite it, though the
 			    // bar still advances.
-			    if (_processIndicatorItem.Label.IndexOf("Cancelling") == -1)
+			    if (_progressIndicatorItem.Label.IndexOf("Cancelling") == -1)
 			    {
-			    	_processIndicatorItem.Label = message;
+			    	_progressIndicatorItem.Label = message;
 			    }
 
-			    _processIndicator.IncrementBy(1);
+			    _progressIndicator.IncrementBy(1);
 		    });
 	    }
 

@@ -7,7 +7,7 @@ using SimpleSerpScraper;
 
 namespace SerpScraper
 {
-    public static class TextViewExtentions
+    public static class TextViewExtensions
     {
         public static string[] Lines(this NSTextView textView)
         {
@@ -15,9 +15,9 @@ namespace SerpScraper
             return textView.Value.Split(new[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
         }
 
-        public static string[] Lines(this NSTextField textView)
+        public static string[] Lines(this NSTextField textField)
         {
-            return textView.StringValue.Split(new[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
+            return textField.StringValue.Split(new[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
         }
 
         public static void SetHtml(this NSTextField textField, string html)

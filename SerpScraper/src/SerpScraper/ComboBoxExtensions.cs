@@ -6,7 +6,7 @@ using MonoMac.WebKit;
 
 namespace SerpScraper
 {
-    public static class WindowExtentions
+    public static class ComboBoxExtensions
     {
         public static void AddList(this NSComboBox comboBox, IList<string> items)
         {
