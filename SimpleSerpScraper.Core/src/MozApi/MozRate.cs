@@ -1,5 +1,3 @@
-using SimpleSerpScraper.Core.Mozscape.Api;
-
 namespace SimpleSerpScraper.Core.MozApi
 {
     /// <summary>

@@ -1,3 +1,6 @@
+using SimpleSerpScraper.Core.Mozscape.Api.LinkMetrics;
+using SimpleSerpScraper.Core.Mozscape.Api.UrlMetrics;
+
 namespace SimpleSerpScraper.Core.Mozscape.Api
 {
     enum ApiCallType
@@ -14,8 +17,8 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
     /// </summary>
     interface IApiCall
     {
-        SimpleSerpScraper.Core.Mozscape.Api.UrlMetrics.IUrlMetricsCall UrlMetrics();
+        IUrlMetricsCall UrlMetrics();
 
-        SimpleSerpScraper.Core.Mozscape.Api.LinkMetrics.ILinkMetrics LinkMetrics();
+        ILinkMetrics LinkMetrics();
     }
 }

@@ -760,9 +760,9 @@ namespace SimpleSerpScraper.Core.Mozscape.Api
 			return JsonConvert.DeserializeObject<T>(json);
 		}
 
-		private List<LinkMetrics.Link> DeserializeLinkMetrics(string json)
+		private List<Link> DeserializeLinkMetrics(string json)
 		{
-			return Deserialize<List<LinkMetrics.Link>>(json);
+			return Deserialize<List<Link>>(json);
 		}
 
 		private static T Deserialize<T>(string json)
